@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Enum for native ad types.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// This is the only member and has value 0, so default(NativeAdType) is CustomTemplate.
+        /// </summary>
+        CustomTemplate,
+    };
+}
