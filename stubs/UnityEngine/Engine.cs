@@ -91,7 +91,6 @@ namespace UnityEngine
         /// <summary>Awake (once) and OnEnable for each behaviour of an object that has become live.</summary>
         internal static void Wake(GameObject go)
         {
-            if (building) return;
             foreach (var live in Live(new[] { go }))
                 foreach (var component in live.components.ToArray())
                     if (component is MonoBehaviour behaviour) Enable(behaviour);
