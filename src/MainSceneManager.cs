@@ -658,14 +658,20 @@ void SetQuestionNumber()
         UIManager.instance.OnSurityYesNo();
         surityPanelMsgBox.SetActive(false);
         ExecuteAction();
+        selectedOpt = null;
     }
     public void OnNoSurity()
     {
         UIManager.instance.OnSurityYesNo();
         surityPanelMsgBox.SetActive(false);
-        // Choosing No gives back the input that OnOption took away, so the player can choose an
-        // answer again.
-        dataloaded = true;
+        // Choosing No gives back the input that OnOption took away for an answer not yet
+        // confirmed, so the player can choose an answer again. Input that the typing has not yet
+        // given, or that a confirmed answer took, stays locked.
+        if (selectedOpt != null)
+        {
+            dataloaded = true;
+        }
+        selectedOpt = null;
     }
 
     public void ExecuteAction()

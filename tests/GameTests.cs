@@ -238,11 +238,16 @@ public class GameTests
     public void HomeAsksFirst()
     {
         Start(5);
-        Do("play", "home", "no");
+        Game.Press("play");
+        Engine.Run(0.5f);
+        foreach (string command in new[] { "home", "no", "a" }) Game.Press(command);
         Assert.False(Shows("Confirm Box"));
-        Do(Right);
+        Engine.Run(Game.SecondsPerCommand);
+        Do(Right, "home", "no", Right);
         Assert.True(Shows("is right answer ?"));
-        Do("no", "home", "yes");
+        Do("yes", "home", "no", Wrong);
+        Assert.False(Shows("Confirm Box"));
+        Do("home", "yes");
         Assert.True(Shows("Home Panel"));
         Assert.False(Shows("Main Panel"));
     }
