@@ -79,8 +79,8 @@ public class MainSceneManager : MonoBehaviour {
 
     void LoadQuestion()
     {
-        fader.color = new Color(1f, 1f, 1f, 1f) ;
-        faderlogo.color = new Color(1f, 1f, 1f, 1f);
+        fader.color = Color.white;
+        faderlogo.color = Color.white;
         UIManager.instance.OnNewQuestion() ;
         fader.transform.localScale = new Vector3(3f,3f,3f);
         clr = fader.color;
@@ -528,10 +528,10 @@ void SetQuestionNumber()
 
         if (helpOn)
         {
-            lifelinesPanel.localScale = Vector3.Lerp(lifelinesPanel.localScale, new Vector3(1, 1, 1), Time.deltaTime * 40);
+            lifelinesPanel.localScale = Vector3.Lerp(lifelinesPanel.localScale, Vector3.one, Time.deltaTime * 40);
             if(lifelinesPanel.localScale.x >= 1)
             {
-                lifelinesPanel.localScale = new Vector3(1, 1, 1);
+                lifelinesPanel.localScale = Vector3.one;
                 helpOn = false;
             }
         }
@@ -573,7 +573,7 @@ void SetQuestionNumber()
         while(counter< 1)
         {
             counter += Time.deltaTime * 2;
-            lifelinesPanel.localScale = Vector3.Lerp(lifelinesPanel.localScale, new Vector3(1, 1, 1), counter);
+            lifelinesPanel.localScale = Vector3.Lerp(lifelinesPanel.localScale, Vector3.one, counter);
             yield return 0;
         }
     }
@@ -616,7 +616,7 @@ void SetQuestionNumber()
         while (counter < 1)
         {
             counter += Time.deltaTime;
-            moneyPaneTransform.localScale = Vector3.Lerp(moneyPaneTransform.localScale, new Vector3(1, 1, 1), counter);
+            moneyPaneTransform.localScale = Vector3.Lerp(moneyPaneTransform.localScale, Vector3.one, counter);
             transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0.8f, 1, 1), counter);
             yield return 0;
         }
@@ -629,7 +629,7 @@ void SetQuestionNumber()
         {
             counter += Time.deltaTime;
             moneyPaneTransform.localScale = Vector3.Lerp(moneyPaneTransform.localScale, new Vector3(0, 1, 1), counter);
-            transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(1, 1, 1), counter);
+            transform.localScale = Vector3.Lerp(transform.localScale, Vector3.one, counter);
             yield return 0;
         }
     }

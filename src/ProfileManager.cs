@@ -26,7 +26,7 @@ public class ProfileManager : MonoBehaviour
 
 	void OnEnable()
 	{
-		fader.color = new Color(1, 1, 1, 1);
+		fader.color = Color.white;
 		clr = fader.color;
 
 		if(!PlayerPrefs.HasKey("WinnerName"))
