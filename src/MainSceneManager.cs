@@ -148,114 +148,104 @@ public class MainSceneManager : MonoBehaviour {
     /// Adds one character every 0.05 s, so a 40-character question takes about 2 s, and each answer
     /// then waits another 0.5 s before it starts.
     /// </summary>
-    IEnumerator PlayQuestionText(Text textObj, string stry)
+    IEnumerator PlayQuestionText(Text textObj, string story)
     {
-        string story = stry;
         for (int i = 0; i < story.Length; i++)
         {
-            char c = story[i];
-            textObj.text = textObj.text + c;
+            textObj.text = textObj.text + story[i];
             yield return new WaitForSeconds(0.05f);
         }
 
-        string story1;
+        string nextOption;
         if (UIManager.instance.languageToggle.isOn)
         {
-            story1 = QuestionAndAnswers.instance.questionArray[queNoArray, 1];
+            nextOption = QuestionAndAnswers.instance.questionArray[queNoArray, 1];
         }
         else
         {
-            story1 = QuestionAndAnswers2.instance.questionArray[queNoArray, 1];
+            nextOption = QuestionAndAnswers2.instance.questionArray[queNoArray, 1];
         }
            
         optA.text = string.Empty;
-        StartCoroutine(PlayOptAText(optA, story1));
+        StartCoroutine(PlayOptAText(optA, nextOption));
     }
 
-    IEnumerator PlayOptAText(Text textObj, string stry)
+    IEnumerator PlayOptAText(Text textObj, string story)
     {
         yield return new WaitForSeconds(0.5f);
-        string story = stry;
         for (int i = 0; i < story.Length; i++)
         {
-            char c = story[i];
-            textObj.text = textObj.text + c;
+            textObj.text = textObj.text + story[i];
             yield return new WaitForSeconds(0.05f);
         }
 
-        string story1;
+        string nextOption;
 
         if (UIManager.instance.languageToggle.isOn)
         {
-            story1 = QuestionAndAnswers.instance.questionArray[queNoArray, 2];
+            nextOption = QuestionAndAnswers.instance.questionArray[queNoArray, 2];
         }
         else
         {
-            story1 = QuestionAndAnswers2.instance.questionArray[queNoArray, 2];
+            nextOption = QuestionAndAnswers2.instance.questionArray[queNoArray, 2];
         }
 
         optB.text = string.Empty;
-        StartCoroutine(PlayOptBText(optB, story1));
+        StartCoroutine(PlayOptBText(optB, nextOption));
     }
 
-    IEnumerator PlayOptBText(Text textObj, string stry)
+    IEnumerator PlayOptBText(Text textObj, string story)
     {
         yield return new WaitForSeconds(0.5f);
-        string story = stry;
         for (int i = 0; i < story.Length; i++)
         {
-            char c = story[i];
-            textObj.text = textObj.text + c;
+            textObj.text = textObj.text + story[i];
             yield return new WaitForSeconds(0.05f);
         }
 
-        string story1;
+        string nextOption;
         if (UIManager.instance.languageToggle.isOn)
         {
-            story1 = QuestionAndAnswers.instance.questionArray[queNoArray, 3];
+            nextOption = QuestionAndAnswers.instance.questionArray[queNoArray, 3];
         }
         else
         {
-            story1 = QuestionAndAnswers2.instance.questionArray[queNoArray, 3];
+            nextOption = QuestionAndAnswers2.instance.questionArray[queNoArray, 3];
         }
 
         optC.text = string.Empty;
-        StartCoroutine(PlayOptCText(optC, story1));
+        StartCoroutine(PlayOptCText(optC, nextOption));
     }
 
-    IEnumerator PlayOptCText(Text textObj, string stry)
+    IEnumerator PlayOptCText(Text textObj, string story)
     {
         yield return new WaitForSeconds(0.5f);
-        string story = stry;
         for (int i = 0; i < story.Length; i++)
         {
-            char c = story[i];
-            textObj.text = textObj.text + c;
+            textObj.text = textObj.text + story[i];
             yield return new WaitForSeconds(0.05f);
         }
 
-        string story1 ;
+        string nextOption;
         if (UIManager.instance.languageToggle.isOn)
         {
-            story1 = QuestionAndAnswers.instance.questionArray[queNoArray, 4];
+            nextOption = QuestionAndAnswers.instance.questionArray[queNoArray, 4];
         }
         else
         {
-            story1 = QuestionAndAnswers2.instance.questionArray[queNoArray, 4];
+            nextOption = QuestionAndAnswers2.instance.questionArray[queNoArray, 4];
         }
 
         optD.text = string.Empty;
-        StartCoroutine(PlayOptDText(optD, story1));
+        StartCoroutine(PlayOptDText(optD, nextOption));
     }
 
-    IEnumerator PlayOptDText(Text textObj, string stry)
+    IEnumerator PlayOptDText(Text textObj, string story)
     {
         yield return new WaitForSeconds(0.5f);
-        string story = stry;
         for (int i = 0; i < story.Length; i++)
         {
-            char c = story[i];
-            textObj.text = textObj.text + c;
+            textObj.text = textObj.text + story[i];
             yield return new WaitForSeconds(0.05f);
         }
         dataloaded = true;

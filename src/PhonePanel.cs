@@ -58,11 +58,9 @@ public class PhonePanel : MonoBehaviour {
 
         string story = "Answer is : " + answerVal;
         val.text = string.Empty;
-        string a = story;
-        for (int j = 0; j < a.Length; j++)
+        for (int j = 0; j < story.Length; j++)
         {
-            char c = a[j];
-            val.text = val.text + c;
+            val.text = val.text + story[j];
             yield return new WaitForSeconds(0.05f);
         }
         okBtn.SetActive(true);
