@@ -52,7 +52,7 @@ public class MainSceneManager : MonoBehaviour {
     public Transform moneyPaneTransform;
     public GameObject nameBox;
     public InputField nameInput;
-    private int moneyTempVar;
+    private int safeLevelMoney;
     private string selectedOpt;
 
     void OnEnable()
@@ -711,26 +711,26 @@ void SetQuestionNumber()
                 // The safe levels are ladder steps 3, 7 and 11. These checks run in rising order,
                 // so the highest safe level reached wins. For example, queNo 9 first gives step
                 // 3's prize and then step 7's. At step 3 or below the prize is 0. Only a wrong
-                // answer sets moneyTempVar.
+                // answer sets safeLevelMoney.
                 if (queNo > 3)
                 {
                     winMoneyVal.text = "₹ " + moneyValues[3].name;
-                    moneyTempVar = int.Parse(moneyValues[3].name);
+                    safeLevelMoney = int.Parse(moneyValues[3].name);
                 }
                 if (queNo > 7)
                 {
                     winMoneyVal.text = "₹ " + moneyValues[7].name;
-                    moneyTempVar = int.Parse(moneyValues[7].name);
+                    safeLevelMoney = int.Parse(moneyValues[7].name);
                 }
                 if (queNo > 11)
                 {
                     winMoneyVal.text = "₹ " + moneyValues[11].name;
-                    moneyTempVar = int.Parse(moneyValues[11].name);
+                    safeLevelMoney = int.Parse(moneyValues[11].name);
                 }
                 if(queNo <= 3)
                 {
                     winMoneyVal.text = "₹ 0";
-                    moneyTempVar = 0;
+                    safeLevelMoney = 0;
                 }
             }
         }
@@ -822,9 +822,9 @@ void SetQuestionNumber()
          
         // The name is asked for only when the safe-level winnings beat the saved best. Otherwise
         // the scene reloads right away.
-        if (int.Parse(PlayerPrefs.GetString("MoneyText")) < moneyTempVar)
+        if (int.Parse(PlayerPrefs.GetString("MoneyText")) < safeLevelMoney)
         {
-            PlayerPrefs.SetString("MoneyText", moneyTempVar.ToString());
+            PlayerPrefs.SetString("MoneyText", safeLevelMoney.ToString());
             nameBox.SetActive(true);
         }
         else
