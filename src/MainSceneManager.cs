@@ -908,26 +908,26 @@ void SetQuestionNumber()
             }
             // Hides the first two wrong answers it finds, checking in the order A, D, B, C, so the
             // right answer always stays visible.
-            int j = 0;
-            if (j < 2 && optA.text != trueAns)
+            int hidden = 0;
+            if (hidden < 2 && optA.text != trueAns)
             {
                 a.SetActive(false);
-                j++;
+                hidden++;
             }
-            if (j < 2 && optD.text != trueAns)
+            if (hidden < 2 && optD.text != trueAns)
             {
                 d.SetActive(false);
-                j++;
+                hidden++;
             }
-            if (j < 2 && optB.text != trueAns)
+            if (hidden < 2 && optB.text != trueAns)
             {
                 b.SetActive(false);
-                j++;
+                hidden++;
             }
-            if (j < 2 && optC.text != trueAns)
+            if (hidden < 2 && optC.text != trueAns)
             {
                 c.SetActive(false);
-                j++;
+                hidden++;
             }
             fiftyBtn.gameObject.GetComponent<Image>().color = deActivateClr;
             fiftyBtn.interactable = false;
