@@ -17,7 +17,7 @@ public class ProfileManager : MonoBehaviour
 	/// </summary>
 	IEnumerator PlayText()
 	{
-		foreach (char c in story.ToCharArray())
+		foreach (char c in story)
 		{
 			usernameTxt.text += c;
 			yield return new WaitForSeconds(.05f);
